@@ -56,11 +56,11 @@ public static class exemplo
             if (comando == "chamar")
                 o.SendMessage(alvo.Length > 1 ? alvo[1] : "");
             if (comando == "clicar" || comando == "apertar_mouse")
-                o.SendMessage("OnMouseDown");
+                Motor.mouse(o, "OnMouseDown");
             if (comando == "clicar")
                 quadros(1);
             if (comando == "clicar" || comando == "soltar_mouse")
-                o.SendMessage("OnMouseUp");
+                Motor.mouse(o, "OnMouseUp");
         }
         else
             return "comando desconhecido: " + linha + "\n";

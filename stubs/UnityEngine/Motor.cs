@@ -14,6 +14,7 @@ namespace UnityEngine
         public static bool encerrado;
         internal static string cena_pendente;
         static HashSet<(Collider2D, Collider2D)> contatos = new HashSet<(Collider2D, Collider2D)>();
+        static List<(GameObject, string)> cliques = new List<(GameObject, string)>();
 
         public static GameObject prefab(string nome)
         {
@@ -26,9 +27,16 @@ namespace UnityEngine
             objetos.Clear();
             textos.Clear();
             contatos.Clear();
+            cliques.Clear();
             cena_pendente = null;
             encerrado = false;
             Input.limpar();
+        }
+
+        // OnMouseDown ou OnMouseUp: chega no proximo quadro, depois do Start e antes do Update, como no motor
+        public static void mouse(GameObject alvo, string mensagem)
+        {
+            cliques.Add((alvo, mensagem));
         }
 
         public static void carregar_cena(string nome)
@@ -55,6 +63,10 @@ namespace UnityEngine
                     s.iniciado = true;
                     s.receber("Start", null);
                 }
+            foreach ((GameObject alvo, string mensagem) clique in cliques.ToArray())
+                if (objetos.Contains(clique.alvo))
+                    clique.alvo.enviar(clique.mensagem);
+            cliques.Clear();
             foreach (MonoBehaviour s in lista)
                 s.receber("Update", null);
 
