@@ -101,9 +101,9 @@ public static class cenas
         GameObject lista_recorde = objeto("recorde", 0, 0, "recorde");
         script<recorde>(lista_recorde);
         script<persistente>(lista_recorde);
-        GameObject som = objeto("musica", 0, 0, "musica");
-        script<musica>(som).id = 1;
-        script<persistente>(som);
+        GameObject trilha = objeto("musica", 0, 0, "musica");
+        script<musica>(trilha).id = 1;
+        script<persistente>(trilha);
         script<instanctwarp>(objeto("instanctwarp", 0, 0)).level = "menu_" + jogos[0];
     }
 
@@ -124,9 +124,9 @@ public static class cenas
         camera();
         texto(objeto("mensagem", 0, 3), titulos[jogo] + " - Enter: jogar, T: tutorial, setas: outros jogos, Esc: sair");
         script<objgiratorio>(objeto("objgiratorio", 0, 0)).clock = relogio("relogio", 0.1f, 0);
-        GameObject som = objeto("musica_dominante", 0, 0, "musica_dominante");
-        script<musica_dominante>(som).id = 1;
-        script<persistente>(som);
+        GameObject dominante = objeto("musica_dominante", 0, 0, "musica_dominante");
+        script<musica_dominante>(dominante).id = 1;
+        script<persistente>(dominante);
     }
 
     // placar, camera e o game over, comuns aos jogos
@@ -159,9 +159,9 @@ public static class cenas
     {
         GameObject botao = imagem(objeto("botao", 8, -5, "botao"), "botao");
         script<botao_clique>(botao);
-        GameObject som = objeto("musica", 0, 0, "musica");
-        script<musica>(som).id = 2;
-        script<persistente>(som);
+        GameObject trilha = objeto("musica", 0, 0, "musica");
+        script<musica>(trilha).id = 2;
+        script<persistente>(trilha);
         GameObject proxima = null;
         for (int i = textos.Length - 1; i >= 0; i--)
         {

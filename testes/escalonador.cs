@@ -13,7 +13,7 @@ public class escalonador
     public void processo_pronto_vai_para_a_cpu_livre_que_gira_enquanto_ele_encolhe_e_pontua()
     {
         abrir(7);
-        executar("tecla return", "quadros 10");
+        executar("clicar menu_botao", "quadros 10");
         Assert.Equal("escalonador", Motor.cena);
         processos_escalonador primeiro = processo(1), segundo = processo(2);
         Assert.Equal(1, primeiro.estado);
