@@ -108,8 +108,8 @@ namespace UnityEngine
         {
             List<Collider2D> caixas = new List<Collider2D>();
             foreach (GameObject o in objetos)
-                if (o.GetComponent<Collider2D>() != null)
-                    caixas.Add(o.GetComponent<Collider2D>());
+                if (o.GetComponent<Collider2D>() is Collider2D caixa)
+                    caixas.Add(caixa);
 
             HashSet<(Collider2D, Collider2D)> novos = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < caixas.Count; i++)
