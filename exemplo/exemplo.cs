@@ -95,6 +95,8 @@ public static class exemplo
             saida.Append(string.Format(CultureInfo.InvariantCulture, "objeto: {0} [{1}] ({2:0.##}, {3:0.##})", o.name, o.tag, p.x, p.y));
             if (o.transform.rotation.eulerAngles.z != 0)
                 saida.Append(string.Format(CultureInfo.InvariantCulture, " giro {0:0.##}", o.transform.rotation.eulerAngles.z));
+            if (o.GetComponent<Camera>() != null)
+                saida.Append(string.Format(CultureInfo.InvariantCulture, " zoom {0:0.##}", o.GetComponent<Camera>().orthographicSize));
             SpriteRenderer spr = o.GetComponent<SpriteRenderer>();
             if (spr != null)
                 saida.Append(" sprite " + (spr.sprite == null ? "nenhum" : spr.sprite.name) + " cor " + spr.color);
