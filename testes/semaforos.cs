@@ -96,7 +96,9 @@ public class semaforos
 
         Assert.True(ate(() => p.derrota, 2500));
         Assert.True(jogador.morto);
-        executar("quadros 2");
+        // morto, girar a memoria ate um bloco com espaco nao guarda mais o dado
+        executar("segurar space", "quadros 60", "soltar space", "quadros 2");
+        Assert.Equal(4, jogador.memoria);
         Assert.Equal(p.pontuacao, PlayerPrefs.GetInt("thr"));
         Assert.True(ate(() => Motor.cena == "menu_semaforos", 200));
     }
@@ -118,6 +120,13 @@ public class semaforos
         Assert.True(ate(() => de<placar>("placar").derrota, 40));
         Assert.True(jogador.morto);
         Assert.True(r.violado);
+        // morto, o joystick nao move mais o jogador
+        executar("soltar right", "quadros 1");
+        Vector3 parado = jogador.transform.position;
+        executar("mouse 0 0", "apertar_mouse joystick", "quadros 1", "mouse 0 100", "quadros 10");
+        Assert.True(de<joystick>("joystick").cima);
+        Assert.Equal(parado, jogador.transform.position);
+        executar("soltar_mouse joystick");
 
         // no tutorial o jogador volta ao inicio
         abrir_jogo(0, "t");

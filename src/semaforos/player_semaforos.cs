@@ -122,19 +122,19 @@ public class player_semaforos : MonoBehaviour
         {
             rigid.velocity = new Vector2(speed * Input.GetAxis("Horizontal"), speed * Input.GetAxis("Vertical"));
         }
-        if (joystick.GetComponent<joystick>().cima || cima)
+        if ((joystick.GetComponent<joystick>().cima || cima) && !morto)
         {
             rigid.velocity = new Vector2(rigid.velocity.x, speed);
         }
-        if (joystick.GetComponent<joystick>().baixo || baixo)
+        if ((joystick.GetComponent<joystick>().baixo || baixo) && !morto)
         {
             rigid.velocity = new Vector2(rigid.velocity.x, -speed);
         }
-        if (joystick.GetComponent<joystick>().esquerda || esquerda)
+        if ((joystick.GetComponent<joystick>().esquerda || esquerda) && !morto)
         {
             rigid.velocity = new Vector2(-speed, rigid.velocity.y);
         }
-        if (joystick.GetComponent<joystick>().direita || direita)
+        if ((joystick.GetComponent<joystick>().direita || direita) && !morto)
         {
             rigid.velocity = new Vector2(speed, rigid.velocity.y);
         }
@@ -163,7 +163,7 @@ public class player_semaforos : MonoBehaviour
         }
         if (col.gameObject.CompareTag("mem"))
         {
-            if (memoria != 0 && col.GetComponent<mem_semaforos>().memoria + memoria <= 8)
+            if (memoria != 0 && !morto && col.GetComponent<mem_semaforos>().memoria + memoria <= 8)
             {
                 som_dado.GetComponent<AudioSource>().Play();
                 placar.GetComponent<AudioSource>().Play();
