@@ -26,14 +26,14 @@ public class threads_semaforos : MonoBehaviour
 
     public Transform[] esquinas;
 
-    bool valid(Vector2 dir, float multi)
+    bool bloqueado(Vector2 direcao, float distancia)
     {
         RaycastHit2D hit;
         Vector2 from;
         Vector2 to;
 
         from = this.transform.position;
-        to = from + dir * multi;
+        to = from + direcao * distancia;
         hit = Physics2D.Linecast(to + new Vector2(dim, dim), from);
         if (hit.collider.CompareTag("collider") || hit.collider.CompareTag("checkpoint"))
         {
@@ -103,19 +103,19 @@ public class threads_semaforos : MonoBehaviour
                     dir = -1;
                     nao_voltar -= 1;
                 }
-                if (dir == 0 && valid(Vector2.up, dim))
+                if (dir == 0 && bloqueado(Vector2.up, dim))
                 {
                     dir = -1;
                 }
-                else if (dir == 1 && valid(Vector2.right, dim))
+                else if (dir == 1 && bloqueado(Vector2.right, dim))
                 {
                     dir = -1;
                 }
-                else if (dir == 2 && valid(-Vector2.up, dim))
+                else if (dir == 2 && bloqueado(-Vector2.up, dim))
                 {
                     dir = -1;
                 }
-                else if (dir == 3 && valid(-Vector2.right, dim))
+                else if (dir == 3 && bloqueado(-Vector2.right, dim))
                 {
                     dir = -1;
                 }
@@ -155,10 +155,10 @@ public class threads_semaforos : MonoBehaviour
             decidir_direcao();
         }
 
-        cima = valid(Vector2.up, 1);
-        direita = valid(Vector2.right, 1);
-        baixo = valid(-Vector2.up, 1);
-        esquerda = valid(-Vector2.right, 1);
+        cima = bloqueado(Vector2.up, 1);
+        direita = bloqueado(Vector2.right, 1);
+        baixo = bloqueado(-Vector2.up, 1);
+        esquerda = bloqueado(-Vector2.right, 1);
 
         if (dir != 0 && cima && !cima_ant)
         {
@@ -202,19 +202,19 @@ public class threads_semaforos : MonoBehaviour
             }
             dir_ant = dir;
         }
-        if (dir == 0 && valid(Vector2.up, dim))
+        if (dir == 0 && bloqueado(Vector2.up, dim))
         {
             decidir_direcao();
         }
-        else if (dir == 1 && valid(Vector2.right, dim))
+        else if (dir == 1 && bloqueado(Vector2.right, dim))
         {
             decidir_direcao();
         }
-        else if (dir == 2 && valid(-Vector2.up, dim))
+        else if (dir == 2 && bloqueado(-Vector2.up, dim))
         {
             decidir_direcao();
         }
-        else if (dir == 3 && valid(-Vector2.right, dim))
+        else if (dir == 3 && bloqueado(-Vector2.right, dim))
         {
             decidir_direcao();
         }
