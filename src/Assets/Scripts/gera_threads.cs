@@ -23,12 +23,12 @@ public class gera_threads : MonoBehaviour
 
     void soma_lancados()
     {
-        GameObject[] rcriticas=GameObject.FindGameObjectsWithTag("gera_threads");
-        foreach(GameObject rcritica in rcriticas)
+        GameObject[] geradores=GameObject.FindGameObjectsWithTag("gera_threads");
+        foreach(GameObject gerador in geradores)
         {
-            rcritica.GetComponent<gera_threads>().lancados++;
-            if(rcritica.GetComponent<gera_threads>().intensidade>rcritica.GetComponent<gera_threads>().aumento+1)
-                rcritica.GetComponent<gera_threads>().intensidade-=rcritica.GetComponent<gera_threads>().aumento;
+            gerador.GetComponent<gera_threads>().lancados++;
+            if(gerador.GetComponent<gera_threads>().intensidade>gerador.GetComponent<gera_threads>().aumento+1)
+                gerador.GetComponent<gera_threads>().intensidade-=gerador.GetComponent<gera_threads>().aumento;
         }
     }
     
