@@ -148,9 +148,7 @@ public class threads_semaforos : MonoBehaviour
 
     void Update()
     {
-        int teste;
-        teste = Random.Range(0, 50);
-        if (teste == 1)
+        if (Random.Range(0, 50) == 1)
         {
             decidir_direcao();
         }

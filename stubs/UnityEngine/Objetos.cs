@@ -51,11 +51,6 @@ namespace UnityEngine
                 Motor.objetos.Add(this);
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public T GetComponent<T>() where T : class
         {
             foreach (Component c in componentes)

@@ -12,7 +12,7 @@ public class cpu_escalonador : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(!(processando==false) && !dead)
+        if(processando && !dead)
             if(clock.GetComponent<clock>().checar_count())
             {
                 if(rotacao==359)

@@ -110,7 +110,7 @@ public class limite_escalonador : MonoBehaviour
     {
         if(col.gameObject.CompareTag("processos") && !dead)
             if(libera_colider)
-                if ((col.gameObject.GetComponent<processos_escalonador>().estado==0))
+                if (col.gameObject.GetComponent<processos_escalonador>().estado==0)
                     col.gameObject.GetComponent<processos_escalonador>().estado=3;
     }
 

@@ -49,7 +49,7 @@ public class processos_escalonador : MonoBehaviour
     {
         if(Random.Range(0,2)==1 && !tutorial)
             estado=0;
-        aumento=aumento+(float)System.Convert.ToDouble(Random.Range(0,10000))*aumento/1000;//geração de uma pequena probabilidade de ficar mais tempo desocupado (uma forma de gerar intervalos de tempo não lineares
+        aumento=aumento+Random.Range(0,10000)*aumento/1000;//geração de uma pequena probabilidade de ficar mais tempo desocupado (uma forma de gerar intervalos de tempo não lineares
         vel_atual=velocidade;
         transform.localScale=new Vector3(1f, tamanho, 1);
         spr=GetComponent<SpriteRenderer>();

@@ -68,7 +68,7 @@ public class threads_comunicacao : MonoBehaviour
     {
         if(modo==0 && !na_regiao)
         {
-            som_troca.gameObject.GetComponent<AudioSource>().Play();
+            som_troca.GetComponent<AudioSource>().Play();
             if(wake==true)
             {
                 wake=false;
@@ -101,7 +101,7 @@ public class threads_comunicacao : MonoBehaviour
     {
         if(anterior!=spr.sprite)
         {
-            som_prioridade.gameObject.GetComponent<AudioSource>().Play();
+            som_prioridade.GetComponent<AudioSource>().Play();
             anterior=spr.sprite;
         }
 
