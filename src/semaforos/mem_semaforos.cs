@@ -51,7 +51,7 @@ public class mem_semaforos : MonoBehaviour
         {
             spr.sprite = vermelho;
         }
-        else if (memoria == 5)
+        else if (memoria == 6)
         {
             spr.sprite = vinho;
         }
