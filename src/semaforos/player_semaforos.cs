@@ -117,24 +117,25 @@ public class player_semaforos : MonoBehaviour
         if (morto)
         {
             rigid.velocity = new Vector2(0, 0);
+            return;
         }
         else
         {
             rigid.velocity = new Vector2(speed * Input.GetAxis("Horizontal"), speed * Input.GetAxis("Vertical"));
         }
-        if ((joystick.GetComponent<joystick>().cima || cima) && !morto)
+        if (joystick.GetComponent<joystick>().cima || cima)
         {
             rigid.velocity = new Vector2(rigid.velocity.x, speed);
         }
-        if ((joystick.GetComponent<joystick>().baixo || baixo) && !morto)
+        if (joystick.GetComponent<joystick>().baixo || baixo)
         {
             rigid.velocity = new Vector2(rigid.velocity.x, -speed);
         }
-        if ((joystick.GetComponent<joystick>().esquerda || esquerda) && !morto)
+        if (joystick.GetComponent<joystick>().esquerda || esquerda)
         {
             rigid.velocity = new Vector2(-speed, rigid.velocity.y);
         }
-        if ((joystick.GetComponent<joystick>().direita || direita) && !morto)
+        if (joystick.GetComponent<joystick>().direita || direita)
         {
             rigid.velocity = new Vector2(speed, rigid.velocity.y);
         }
